@@ -22,7 +22,7 @@ namespace Android.Content
 		{
 			var file = Environment.GetEnvironmentVariable("SMS_INBOX");
 			var rows = uri.ToString() == "content://sms/inbox" && File.Exists(file) ? File.ReadAllLines(file) : new string[0];
-			return new Android.Database.Cursor(rows.Select(x => x.Split('\t')).ToList());
+			return new Android.Database.Cursor(rows.Select(x => x.Split('\t', 3)).ToList());
 		}
 	}
 }
