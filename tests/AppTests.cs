@@ -17,6 +17,10 @@ public class AppTests
 	// Each test starts as a new run of the app does: no e-mail entered yet.
 	public AppTests() => globals.username = "";
 
+	// The site's address that the app ships with, before a test points it at this machine.
+	static readonly string AppSite;
+	static AppTests() => AppSite = globals.sitename;
+
 	static T Find<T>(Element element) => element.GetVisualTreeDescendants().OfType<T>().Single();
 
 	static void Tap(Shell shell, string text) =>
@@ -146,6 +150,8 @@ public class AppTests
 		Assert.Equal("me@example.com", json.GetProperty("username").GetString());
 		Assert.Equal("Alice", json.GetProperty("person").GetString());
 		Assert.Equal(";;;;hi there;;;;see you", json.GetProperty("message").GetString());
+		// Off this machine the messages and the e-mail go over HTTPS.
+		Assert.StartsWith("https://", AppSite);
 	}
 
 	[Fact]

@@ -20,7 +20,7 @@ namespace  CheatingPhoneApp.Models
 		/// <summary>
 		/// Base address; the API route is appended to it when sending.
 		/// </summary>
-		public static string sitename = "http://192.168.0.108:5000";
+		public static string sitename = "https://192.168.0.108:5000";
 
         public static string username = "";
     }
