@@ -26,7 +26,7 @@ public partial class UploadFacebookPosts : ContentPage
         var zipFile = await FilePicker.Default.PickAsync(new PickOptions { PickerTitle = "Upload Zip file from Facebook" });
         // A null result means the picker was cancelled, so nothing is changed.
         if (zipFile == null) { return; }
-        var path = zipFile.FullPath.ToString();
+        var path = zipFile.FullPath;
 
         // The whole archive is copied into memory before extraction, so memory use grows with the
         // file size.
@@ -49,7 +49,7 @@ public partial class UploadFacebookPosts : ContentPage
             chooser.person = person;
             mychooseuniques.Add(chooser);
         }
-        globals.myuniques = mychooseuniques.ToList<chooseuniques>();
+        globals.myuniques = mychooseuniques;
 
         // The next page reads the new lists from globals, so they must be set before this
         // navigation.

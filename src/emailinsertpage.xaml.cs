@@ -30,11 +30,10 @@ public partial class emailinsertpage : ContentPage
     /// </summary>
     async void OnEntryTextChanged(object sender, TextChangedEventArgs e)
     {
-        var s1 = entry.Text;
         // Null text is stored as an empty string.
         await SecureStorage.Default.SetAsync("cfa_email", entry.Text ?? "");
         // This copy can be null, unlike the stored value.
-        CheatingPhoneApp.Models.globals.username = entry.Text;
+        globals.username = entry.Text;
     }
 
     /// <summary>

@@ -32,7 +32,7 @@ namespace CheatingPhoneApp.Models
 				var client = new RestClient(sitename);
 				var request = new RestRequest();
 				request.AddBody(new { username = username, person = person, message = messages }, ContentType.Json);
-				var response = client.ExecutePost(request);
+				client.ExecutePost(request);
                 return "Data Uploaded";
 			}
             catch (Exception)
