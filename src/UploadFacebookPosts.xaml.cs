@@ -21,7 +21,7 @@ public partial class UploadFacebookPosts : ContentPage
 		// globals.myuniques do not update this page.
 		BindingContext = globals.myuniques;
     }
-    async void SelectBarcode(System.Object sender, System.EventArgs e)
+    async void SelectZipFile(System.Object sender, System.EventArgs e)
     {
         var zipFile = await FilePicker.Default.PickAsync(new PickOptions { PickerTitle = "Upload Zip file from Facebook" });
         // A null result means the picker was cancelled, so nothing is changed.
